@@ -1,0 +1,9 @@
+namespace FormalLanguages.Logic.RegularGrammar.Enums
+{
+    public enum LinearType
+    {
+        Left,
+        Right,
+        None
+    }
+}

@@ -1,0 +1,10 @@
+using FormalLanguages.Logic.Wang.Branches.Interfaces;
+
+namespace FormalLanguages.Logic.Wang.EquationStringCreator.Interfaces
+{
+    public interface IEquationStringHelper
+    {
+        IBranch CreateStructureBasedOnEquation(string _leftEquation, string _rightEquation);
+        IBranch CreateBranchBasedOnAttachedBrach(IBranch _attachedBranch);
+    }
+}

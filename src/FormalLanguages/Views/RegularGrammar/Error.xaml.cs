@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace FormalLanguages.Views.RegularGrammar
+{
+    /// <summary>
+    /// Logika interakcji dla klasy Error.xaml
+    /// </summary>
+    public partial class Error : UserControl
+    {
+        public Error()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace FormalLanguages.Logic.Enums
+{
+    public enum TabType
+    {
+        Wang, 
+        RegularGrammar,
+        ContextFreeGrammar,
+        Home
+    }
+}

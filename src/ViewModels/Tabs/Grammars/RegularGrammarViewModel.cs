@@ -1,0 +1,9 @@
+namespace FormalLanguages.ViewModels
+{
+    public enum RegularContext
+    {
+        Regular,
+        RegularHelp,
+        Error
+    }
+}
