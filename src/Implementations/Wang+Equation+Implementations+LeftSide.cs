@@ -1,4 +1,3 @@
-using FormalLanguage.Logic.Wang.Equation.Interfaces;
 using FormalLanguages.Factories;
 using FormalLanguages.Logic.Wang.Equation.Interfaces;
 using FormalLanguages.Logic.Wang.EquationComponents.Interfaces;

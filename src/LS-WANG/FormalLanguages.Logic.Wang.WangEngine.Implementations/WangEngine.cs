@@ -242,7 +242,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                     {
                         if (baseGroupEquationArray[finish + 1] == (int)_relationType)
                         {
-                            baseGroupEquationArray.RemoveRange(start, finish - start + 1);
+                            baseGroupEquationArray.RemoveRange(start, finish - start + 2);
                         }
                     }
                     targetGroupEquationArray.Add((char)_relationType);

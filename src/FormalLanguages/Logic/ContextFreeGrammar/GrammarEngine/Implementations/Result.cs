@@ -1,3 +1,4 @@
+using FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Interfaces;
 using FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.NotTerminalSymbols.Interfaces;
 using FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.Interfaces;
 using FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.ProductionSymbol.Interfaces;

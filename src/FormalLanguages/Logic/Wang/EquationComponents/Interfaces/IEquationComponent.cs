@@ -1,4 +1,3 @@
-using FormalLanguages.Logic.Wang.EquationStringValidator.Interfaces;
 using FormalLanguages.Logic.Wang.Relation.Interfaces;
 using System.Collections.Generic;
 
@@ -26,5 +25,8 @@ namespace FormalLanguages.Logic.Wang.EquationComponents.Interfaces
         bool IsExecutable { get; set; }
         char[] EquationArray { get; }
         string RemoveParenthesis();
+    }
+    public interface IWord : IEquationComponent
+    {
     }
 }

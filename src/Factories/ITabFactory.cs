@@ -1,0 +1,9 @@
+using FormalLanguages.Interfaces;
+
+namespace FormalLanguages.Factories
+{
+    public interface ITabFactory
+    {
+        ITab CreateTab();
+    }
+}

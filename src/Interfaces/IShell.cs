@@ -1,0 +1,6 @@
+namespace FormalLanguages.Interfaces
+{
+    public interface IShell
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace FormalLanguages.Logic.ContextFreeGrammar.Enums
+{
+    public enum SymbolType
+    {
+        Terminal,
+        NotTerminal
+    }
+}
