@@ -104,6 +104,7 @@ namespace FormalLanguages.Logic.Wang.Branches.Implementations
 					this.treeViewChild.Header = FullEquation;
 				}
 				
+				this.treeViewChild.Items.Clear();
 				this.children.ForEach(x =>
 				{
 					this.treeViewChild.Items.Add(x.TreeViewChild);

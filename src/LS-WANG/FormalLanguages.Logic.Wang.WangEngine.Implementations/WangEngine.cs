@@ -157,7 +157,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                     equalIndex++;
                                     i++;
 
-                                    if (i == baseGroupEquationArray.Count() || i == character.Count() || equalIndex == character.Count())
+                                    if (i == baseGroupEquationArray.Count() || equalIndex == character.Count())
                                     {
                                         finish = i - 1;
                                         equalIndex = 0;
@@ -168,7 +168,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                 }
                                 else
                                 {
-                                    finish = i - 1;
+                                    i = tempStart;
                                     equalIndex = 0;
                                     isFinish = true;
                                     break;
@@ -222,7 +222,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                 }
                                 else
                                 {
-                                    finish = i - 1;
+                                    i = tempStart;
                                     equalIndex = 0;
                                     isFinish = true;
                                     break;
@@ -268,6 +268,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
         {
             var equation = _branch.LeftEquation.Expression;
             var equationTwo = _branch.RightEquation.Expression;
+            var branchBeforeMoves = _branch;
             var negtationsCount = equation.Groups.Where(x => x.IsNegation == true).Count() + equationTwo.Groups.Where(x => x.IsNegation == true).Count() + equation.Words.Where(x => x.IsNegation == true).Count() + equationTwo.Words.Where(x => x.IsNegation == true).Count();
             for (int i = 0; i < negtationsCount; i++)
             {
@@ -300,7 +301,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                     equationTwo = _branch.RightEquation.Expression;
                 }
             }
-            return negtationsCount > 0 ? true : false;
+            return _branch != branchBeforeMoves;
         }
 
         /// <exclude />
@@ -328,7 +329,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                     }
                     else
                     {
-                        if (_branch.LeftEquation.Expression.Words.Find(y => y.Description == x.Description) != null)
+                        if (_branch.LeftEquation.Expression.Words.Find(y => y.Description == x.Description && y.IsNegation == false) != null)
                         {
                             checkStopConditionResult = true;
                             _branch.IsTrue = true;
@@ -363,8 +364,8 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                         newEquation += x;
                     }
                 });
-                leftGroup.Description = leftGroup.Description.Replace("(" + groupToDevide.Description + ")", newEquation);
-                newLeftBranch = equationStringHelper.CreateStructureBasedOnEquation(leftGroup.Description, rightGroup.Description);
+                var dividedDescription = leftGroup.Description.Replace("(" + groupToDevide.Description + ")", newEquation);
+                newLeftBranch = equationStringHelper.CreateStructureBasedOnEquation(dividedDescription, rightGroup.Description);
                 _branch.Children.Add(newLeftBranch);
                 Calculate(newLeftBranch);
                 return true;
@@ -387,8 +388,8 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                         newEquation += x;
                     }
                 });
-                rightGroup.Description = rightGroup.Description.Replace("(" + groupToDevide.Description + ")", newEquation);
-                newLeftBranch = equationStringHelper.CreateStructureBasedOnEquation(leftGroup.Description, rightGroup.Description);
+                var dividedDescription = rightGroup.Description.Replace("(" + groupToDevide.Description + ")", newEquation);
+                newLeftBranch = equationStringHelper.CreateStructureBasedOnEquation(leftGroup.Description, dividedDescription);
                 _branch.Children.Add(newLeftBranch);
                 Calculate(newLeftBranch);
                 return true;
@@ -396,7 +397,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             else if ((leftGroup.RelationBetweenElements == RelationType.Common || leftGroup.RelationBetweenElements == RelationType.None) && leftGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Alternative) != null)
             {
                 var groupToDevide = leftGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Alternative && x.IsNegation == false);
-                groupToDevide.Words.ForEach(Y =>
+                groupToDevide.Words.Cast<IEquationComponent>().Concat(groupToDevide.Groups).ToList().ForEach(Y =>
                                                         {
                                                             string newEquation = "";
 
@@ -428,11 +429,11 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                                                                 });
                                                             if (Y.IsNegation)
                                                             {
-                                                                newEquation = newEquation + "~" + Y.Description;
+                                                                newEquation = newEquation + "~" + (Y is IGroup ? "(" + Y.Description + ")" : Y.Description);
                                                             }
                                                             else
                                                             {
-                                                                newEquation += Y.Description;
+                                                                newEquation += Y is IGroup ? "(" + Y.Description + ")" : Y.Description;
                                                             }
 
                                                             newLeftBranch = equationStringHelper.CreateStructureBasedOnEquation(newEquation, rightGroup.Description);
@@ -444,7 +445,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             else if ((rightGroup.RelationBetweenElements == RelationType.Common || rightGroup.RelationBetweenElements == RelationType.None) && rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Conjunction) != null)
             {
                 var groupToDevide = rightGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Conjunction && x.IsNegation == false);
-                groupToDevide.Words.ForEach(Y =>
+                groupToDevide.Words.Cast<IEquationComponent>().Concat(groupToDevide.Groups).ToList().ForEach(Y =>
                                                         {
                                                             string newEquation = "";
 
@@ -476,11 +477,11 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                                             });
                                                             if (Y.IsNegation)
                                                             {
-                                                                newEquation = newEquation + "~" + Y.Description;
+                                                                newEquation = newEquation + "~" + (Y is IGroup ? "(" + Y.Description + ")" : Y.Description);
                                                             }
                                                             else
                                                             {
-                                                                newEquation += Y.Description;
+                                                                newEquation += Y is IGroup ? "(" + Y.Description + ")" : Y.Description;
                                                             }
                                                             newRightBranch = equationStringHelper.CreateStructureBasedOnEquation(leftGroup.Description, newEquation);
                                                             _branch.Children.Add(newRightBranch);
@@ -588,7 +589,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                 var groupToDevide = rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false);
                 rightGroup.Groups.ForEach(x =>
                 {
-                    var newEquation = groupToDevide.Description;
+                    var newEquation = x.IsNegation ? "~(" + x.Description + ")" : x.Description;
                     newRightBranch = equationStringHelper.CreateStructureBasedOnEquation(leftGroup.Description, newEquation);
                     _branch.Children.Add(newRightBranch);
 
