@@ -17,6 +17,8 @@ namespace FormalLanguages.Logic.RegularGrammar.GrammarEngine.Implementations
         List<string> notTerminalSymbolsForCheckWord = new List<string>();
         IRegularGrammarFactory regularGrammarFactory;
         IRegularGrammar grammar;
+        //A derivation longer than this is taken as one that never ends
+        private const int maxDerivationSteps = 1000;
 
         public RegularGrammarEngine(IRegularGrammarFactory _regularGrammarFactory)
         {
@@ -39,21 +41,25 @@ namespace FormalLanguages.Logic.RegularGrammar.GrammarEngine.Implementations
 
         }
 
-        private void GenerateGrammar(ref string _word, IRegProduction _production, LinearType _linearType)
+        private void GenerateGrammar(ref string _word, IRegProduction _production, LinearType _linearType, int _derivationStep = 0)
         {
 
             if (_production.IsLastProduction == false)
             {
+                if (_derivationStep == maxDerivationSteps)
+                {
+                    throw new Exception("Wyprowadzenie słowa jest zbyt długie lub się nie kończy");
+                }
                 List<IRegProduction> possibleStepList = grammar.ProductionList.Where(x => x.LeftSideOfGrammar.NotTerminalSymbol == _production.RightSideOfGrammar.NotTerminalSymbol && x.IsFirstProduction == false).ToList();
                 if (possibleStepList.Count() == 0)
                 {
                     if (_linearType == LinearType.Right)
                     {
-                        _word += grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction).TerminalSymbol.TerminalSymbol;
+                        _word += (grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction && x.LeftSideOfGrammar.NotTerminalSymbol == _production.RightSideOfGrammar.NotTerminalSymbol) ?? grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction)).TerminalSymbol.TerminalSymbol;
                     }
                     else if (_linearType == LinearType.Left)
                     {
-                        _word = _word.Insert(0, grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction).TerminalSymbol.TerminalSymbol);
+                        _word = _word.Insert(0, (grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction && x.LeftSideOfGrammar.NotTerminalSymbol == _production.RightSideOfGrammar.NotTerminalSymbol) ?? grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction)).TerminalSymbol.TerminalSymbol);
                     }
                 }
                 else
@@ -70,7 +76,7 @@ namespace FormalLanguages.Logic.RegularGrammar.GrammarEngine.Implementations
                     {
                         _word = _word.Insert(0, randomStep.TerminalSymbol.TerminalSymbol);
                     }
-                    GenerateGrammar(ref _word, randomStep, _linearType);
+                    GenerateGrammar(ref _word, randomStep, _linearType, _derivationStep + 1);
                 }
             }
         }
@@ -83,7 +89,7 @@ namespace FormalLanguages.Logic.RegularGrammar.GrammarEngine.Implementations
                 for (int i = 0; i < _loopCount; i++)
                 {
                     string word = "";
-                    IRegProduction startProduction = grammar.ProductionList.First();
+                    IRegProduction startProduction = grammar.ProductionList.First(x => x.IsFirstProduction);
                     if (grammar.GrammarLinearType == LinearType.Right)
                     {
                         word += startProduction.TerminalSymbol.TerminalSymbol;
@@ -102,6 +108,10 @@ namespace FormalLanguages.Logic.RegularGrammar.GrammarEngine.Implementations
         private bool CheckWordLeftRightLinearGrammar(IRegProduction _production, char[] _wordToCheck, int _wordToCheckIndex)
         {
             bool checkResult = false;
+            if (_wordToCheckIndex == 0)
+            {
+                return _production.IsFirstProduction;
+            }
             IRegProduction prevProduction = grammar.ProductionList.FirstOrDefault(x => x.RightSideOfGrammar.NotTerminalSymbol == _production.LeftSideOfGrammar.NotTerminalSymbol && x.TerminalSymbol.TerminalSymbol == _wordToCheck[_wordToCheckIndex - 1].ToString() && (x.ID <= _production.ID));
             if (prevProduction != null)
             {

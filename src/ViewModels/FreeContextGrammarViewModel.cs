@@ -308,6 +308,7 @@ namespace FormalLanguages.ViewModels
         {
             try
             {
+                SampleWordsBNF = "";
                 if (bnfStringParser.PrepareLinesFromString(GrammarBNF, StartSymbol))
                 {
                     if (Convert.ToInt32(NumberOfWords) > 0 && Convert.ToInt32(NumberOfWords) < 200)
@@ -334,9 +335,9 @@ namespace FormalLanguages.ViewModels
         {
             if (addProductionQuantity != null)
             {
-                if (addProductionQuantity != "" && Convert.ToInt32(addProductionQuantity) > 0)
+                if (int.TryParse(addProductionQuantity, out var quantity) && quantity > 0)
                 {
-                    for (int i = 0; i < Convert.ToInt32(addProductionQuantity); i++)
+                    for (int i = 0; i < quantity; i++)
                     {
                         FormalProductions.Add(new Production()
                         {
@@ -393,6 +394,7 @@ namespace FormalLanguages.ViewModels
                 if (WordToChecking != "")
                 {
                     CYKResult = "";
+                    contextFreeGrammarEngine.CreateGrammarProductions(FormalProductions.ToList(), StartFormalSymbol);
                     var result = contextFreeGrammarEngine.DoesWordBelongsToGrammar(WordToChecking);
                     if (result)
                     {

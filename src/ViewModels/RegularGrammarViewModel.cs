@@ -155,9 +155,9 @@ namespace FormalLanguages.ViewModels
         {
             if (addProductionQuantity != null)
             {
-                if (addProductionQuantity != "" && Convert.ToInt32(addProductionQuantity) > 0)
+                if (int.TryParse(addProductionQuantity, out var quantity) && quantity > 0)
                 {
-                    for (int i = 0; i < Convert.ToInt32(addProductionQuantity); i++)
+                    for (int i = 0; i < quantity; i++)
                     {
                         RegularProductions.Add(new Production()
                         {
@@ -184,6 +184,7 @@ namespace FormalLanguages.ViewModels
             {
                 if (WordToChecking != "")
                 {
+                    regularGrammarEngine.CreateNewGrammar(regularProductions.ToList(), StartSymbol, ComboBoxSelectedIdex == 0 ? LinearType.Left : LinearType.Right);
                     var result = regularGrammarEngine.CheckWord(WordToChecking);
                     if (result)
                     {
@@ -206,6 +207,7 @@ namespace FormalLanguages.ViewModels
         {
             try
             {
+                SampleWords = "";
                 LinearType type;
                 if (ComboBoxSelectedIdex == 0)
                 {

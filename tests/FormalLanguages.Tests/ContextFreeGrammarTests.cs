@@ -49,6 +49,16 @@ namespace FormalLanguages.Tests
             Assert.Equal(_error, exception.Message);
         }
 
+        [Theory]
+        [InlineData("S>AB", "Brak produkcji dla symbolu B")]
+        [InlineData("S>aS", "Wyprowadzenie słowa jest zbyt długie lub się nie kończy")]
+        public void GrammarThatCannotEndAWordThrows(string _production, string _error)
+        {
+            engine.CreateGrammarProductions(Productions(_production, "A>a"), "S");
+
+            Assert.Equal(_error, Assert.Throws<Exception>(() => engine.CalculateGrammar(1)).Message);
+        }
+
         [Fact]
         public void EngineWithoutGrammarThrows()
         {

@@ -40,6 +40,7 @@ namespace FormalLanguages.Tests
             viewModel.NumberOfWords = "5";
 
             viewModel.GenerateWords();
+            viewModel.GenerateWords();
 
             var words = viewModel.SampleWords.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(5, words.Length);
@@ -76,14 +77,58 @@ namespace FormalLanguages.Tests
         }
 
         [Fact]
-        public void CheckingWithoutGrammarShowsErrorContext()
+        public void CheckingUsesTheProductionsAsTheyAreNow()
         {
             var viewModel = CreateViewModel(1, "S", "S>aA", "A>b");
 
-            CheckWord(viewModel, "ab");
+            Assert.Equal("Słowo należy do gramatyki", CheckWord(viewModel, "ab"));
+            viewModel.RegularProductions[1].RightSide = "c";
+            Assert.Equal("Słowo nie należy do gramatyki", CheckWord(viewModel, "ab"));
+            Assert.Equal("Regular", viewModel.CurrentContext);
+        }
+
+        [Fact]
+        public void CheckingStopsAtTheFirstLetterOfTheWord()
+        {
+            var viewModel = CreateViewModel(1, "S", "S>aA", "S>c", "A>bA", "A>b");
+
+            Assert.Equal("Słowo należy do gramatyki", CheckWord(viewModel, "c"));
+            Assert.Equal("Słowo nie należy do gramatyki", CheckWord(viewModel, "b"));
+            Assert.Equal("Słowo nie należy do gramatyki", CheckWord(viewModel, "bb"));
+            Assert.Equal("Regular", viewModel.CurrentContext);
+        }
+
+        [Fact]
+        public void GenerationStartsAndEndsWithTheStartSymbolsProductions()
+        {
+            var viewModel = CreateViewModel(1, "S", "A>bS", "B>d", "S>aA", "S>c");
+            viewModel.NumberOfWords = "5";
+
+            viewModel.GenerateWords();
+
+            Assert.All(viewModel.SampleWords.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries), x => Assert.Equal("abc", x));
+        }
+
+        [Fact]
+        public void EndlessDerivationShowsErrorContext()
+        {
+            var viewModel = CreateViewModel(1, "S", "S>aA", "A>bA");
+
+            viewModel.GenerateWords();
 
             Assert.Equal("Error", viewModel.CurrentContext);
-            Assert.Equal("Brak gramatyki", viewModel.Error);
+            Assert.Equal("Wyprowadzenie słowa jest zbyt długie lub się nie kończy", viewModel.Error);
+        }
+
+        [Fact]
+        public void NonNumericProductionQuantityAddsNoRows()
+        {
+            var viewModel = CreateViewModel(1, "S", "S>aA", "A>b");
+            viewModel.AddProductionQuantity = "abc";
+
+            viewModel.AddNewProduction();
+
+            Assert.Equal(2, viewModel.RegularProductions.Count);
         }
     }
 }

@@ -74,7 +74,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.CYKAlgorithm.Implementations
                 }
                 columnLong--;
             }
-            if (algorithm3DArray[wordLength - 1][0].Contains(startProduction))
+            if (wordLength > 0 && algorithm3DArray[wordLength - 1][0].Contains(startProduction))
             {
                 return true;
             }

@@ -86,6 +86,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.
         {
             SetLeftSideOfGrammar(_leftSideOfGrammar, _startWord);
             rigthProductionSide.AddRange(_rightSideOfGrammar);
+            RightSideOfProductionDescription = string.Concat(_rightSideOfGrammar.Select(x => x.Description));
         }
         private void SetLeftSideOfGrammar(string _leftSideOfGrammar, string _startWord)
         {

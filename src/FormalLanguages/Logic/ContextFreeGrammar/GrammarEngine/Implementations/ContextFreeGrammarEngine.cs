@@ -23,6 +23,8 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Implementations
 		private ICYKAlgorithmEngine cykAlgorithmEngine;
 
 		Random random = new Random();
+		//A derivation longer than this is taken as one that never ends
+		private const int maxDerivationSteps = 1000;
 		public ContextFreeGrammarEngine(IContextFreeGrammarFactory _contextFreeGrammarFactory, ICYKAlgorithmEngine _cykAlgorithmEngine)
 		{
 			contextFreeGrammarFactory = _contextFreeGrammarFactory;
@@ -86,20 +88,28 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Implementations
 			grammar.AddNewProduction("D", "AB");
 		}
 
-		private void GenerateGrammar(ref IResult _result)
+		private void GenerateGrammar(ref IResult _result, int _derivationStep = 0)
 		{
 			if (_result.ContainsNotTerminalSymbols())
 			{
+				if (_derivationStep == maxDerivationSteps)
+				{
+					throw new Exception("Wyprowadzenie słowa jest zbyt długie lub się nie kończy");
+				}
 				ISymbol notTerminalSymbol = _result.GetFirstNotTerminalSymbol();
 
 				List<int> productionsList = grammar.ProductionList.Where(x => x.LeftNotTerminalSymbol.NotTerminalSymbol == notTerminalSymbol.Description).Select(y => y.ID).ToList();
 
+				if (productionsList.Count() == 0)
+				{
+					throw new Exception("Brak produkcji dla symbolu " + notTerminalSymbol.Description);
+				}
 				int randomId = random.Next(0, productionsList.Count());
 				
 				var selectedProduction = grammar.ProductionList.FirstOrDefault(x => x.ID == productionsList[randomId]);
 				_result.ReplaceNotTerminalSymbolByProduction(notTerminalSymbol, selectedProduction);
 
-				GenerateGrammar(ref _result);
+				GenerateGrammar(ref _result, _derivationStep + 1);
 			}
 		}
 		public List<IResult> CalculateGrammar(int _loopCount)

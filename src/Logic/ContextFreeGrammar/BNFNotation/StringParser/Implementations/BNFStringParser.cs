@@ -144,6 +144,11 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.BNFNotation.StringParser.Impl
                                     wordToSave = "";
                                 }
                             }
+                            else
+                            {
+                                //Error in grammar notation in TextEditor, "<" is never closed
+                                throw new System.Exception("Błąd w zapisie gramatyki");
+                            }
                         }
                     });
 
