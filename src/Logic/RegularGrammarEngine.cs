@@ -53,13 +53,14 @@ namespace FormalLanguages.Logic.RegularGrammar.GrammarEngine.Implementations
                 List<IRegProduction> possibleStepList = grammar.ProductionList.Where(x => x.LeftSideOfGrammar.NotTerminalSymbol == _production.RightSideOfGrammar.NotTerminalSymbol && x.IsFirstProduction == false).ToList();
                 if (possibleStepList.Count() == 0)
                 {
+                    IRegProduction lastProduction = grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction && x.LeftSideOfGrammar.NotTerminalSymbol == _production.RightSideOfGrammar.NotTerminalSymbol) ?? grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction);
                     if (_linearType == LinearType.Right)
                     {
-                        _word += (grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction && x.LeftSideOfGrammar.NotTerminalSymbol == _production.RightSideOfGrammar.NotTerminalSymbol) ?? grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction)).TerminalSymbol.TerminalSymbol;
+                        _word += lastProduction.TerminalSymbol.TerminalSymbol;
                     }
                     else if (_linearType == LinearType.Left)
                     {
-                        _word = _word.Insert(0, (grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction && x.LeftSideOfGrammar.NotTerminalSymbol == _production.RightSideOfGrammar.NotTerminalSymbol) ?? grammar.ProductionList.FirstOrDefault(x => x.IsLastProduction)).TerminalSymbol.TerminalSymbol);
+                        _word = _word.Insert(0, lastProduction.TerminalSymbol.TerminalSymbol);
                     }
                 }
                 else

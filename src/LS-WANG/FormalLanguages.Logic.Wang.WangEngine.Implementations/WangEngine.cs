@@ -400,6 +400,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                 groupToDevide.Words.Cast<IEquationComponent>().Concat(groupToDevide.Groups).ToList().ForEach(Y =>
                                                         {
                                                             string newEquation = "";
+                                                            string element = Y is IGroup ? "(" + Y.Description + ")" : Y.Description;
 
                                                             leftGroup.Words.ForEach(x =>
                                                             {
@@ -429,11 +430,11 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                                                                 });
                                                             if (Y.IsNegation)
                                                             {
-                                                                newEquation = newEquation + "~" + (Y is IGroup ? "(" + Y.Description + ")" : Y.Description);
+                                                                newEquation = newEquation + "~" + element;
                                                             }
                                                             else
                                                             {
-                                                                newEquation += Y is IGroup ? "(" + Y.Description + ")" : Y.Description;
+                                                                newEquation += element;
                                                             }
 
                                                             newLeftBranch = equationStringHelper.CreateStructureBasedOnEquation(newEquation, rightGroup.Description);
@@ -448,6 +449,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                 groupToDevide.Words.Cast<IEquationComponent>().Concat(groupToDevide.Groups).ToList().ForEach(Y =>
                                                         {
                                                             string newEquation = "";
+                                                            string element = Y is IGroup ? "(" + Y.Description + ")" : Y.Description;
 
                                                             rightGroup.Words.ForEach(x =>
                                                             {
@@ -477,11 +479,11 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                                             });
                                                             if (Y.IsNegation)
                                                             {
-                                                                newEquation = newEquation + "~" + (Y is IGroup ? "(" + Y.Description + ")" : Y.Description);
+                                                                newEquation = newEquation + "~" + element;
                                                             }
                                                             else
                                                             {
-                                                                newEquation += Y is IGroup ? "(" + Y.Description + ")" : Y.Description;
+                                                                newEquation += element;
                                                             }
                                                             newRightBranch = equationStringHelper.CreateStructureBasedOnEquation(leftGroup.Description, newEquation);
                                                             _branch.Children.Add(newRightBranch);
