@@ -1,6 +1,6 @@
 using FormalLanguages.Logic.RegularGrammar.Grammar.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.NotTerminalSymbols.Interfaces;
-using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Intefaces;
+using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.TerminalSymbols.Interfaces;
 
 namespace FormalLanguages.Factories

@@ -3,7 +3,7 @@ using FormalLanguages.Logic.RegularGrammar.Grammar.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.NotTerminalSymbols.Implementations;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.NotTerminalSymbols.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Implementations;
-using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Intefaces;
+using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.TerminalSymbols.Implementations;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.TerminalSymbols.Interfaces;
 

@@ -1,6 +1,6 @@
 using FormalLanguages.Factories;
 using FormalLanguages.Logic.RegularGrammar.Grammar.Interfaces;
-using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Intefaces;
+using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.Enums;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 using FormalLanguages.Logic.RegularGrammar.Enums;
-using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Intefaces;
+using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Interfaces;
 using System.Collections.Generic;
 
 namespace FormalLanguages.Logic.RegularGrammar.Grammar.Interfaces

@@ -2,7 +2,7 @@ using FormalLanguages.Factories;
 using FormalLanguages.ExtensionMethods;
 using FormalLanguages.Logic.RegularGrammar.Grammar.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.GrammarEngine.Interfaces;
-using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Intefaces;
+using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.Enums;
 using FormalLanguages.Model;
 using System;

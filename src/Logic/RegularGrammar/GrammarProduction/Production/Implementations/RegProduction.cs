@@ -1,7 +1,7 @@
 using FormalLanguages.ExtensionMethods;
 using FormalLanguages.Factories;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.NotTerminalSymbols.Interfaces;
-using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Intefaces;
+using FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.GrammarProduction.TerminalSymbols.Interfaces;
 using FormalLanguages.Logic.RegularGrammar.Enums;
 using System;

@@ -3,7 +3,7 @@ using FormalLanguages.Logic.RegularGrammar.GrammarProduction.TerminalSymbols.Int
 using FormalLanguages.Logic.RegularGrammar.Enums;
 using System;
 
-namespace FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Intefaces
+namespace FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Interfaces
 {
     public interface IRegProduction
     {
