@@ -39,7 +39,7 @@ namespace FormalLanguages.Logic.Wang.Result
 			set => this.removeNegations = value;
 		}
 
-		public string EquactionDescription 
+		public string EquationDescription 
 		{
 			get
 			{

@@ -29,7 +29,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.CYKAlgorithm.Implementations
                 {
                     for (int z = 0; z < wordLength; z++)
                     {
-                        var foundOutProductionForUnitFirst = _grammar.ProductionList.Where(x => x.RigthSideOfProduction.FirstOrDefault().Description == dividedWord[z].ToString()).Select(y => y.LeftNotTerminalSymbol.NotTerminalSymbol).ToList();
+                        var foundOutProductionForUnitFirst = _grammar.ProductionList.Where(x => x.RightSideOfProduction.FirstOrDefault().Description == dividedWord[z].ToString()).Select(y => y.LeftNotTerminalSymbol.NotTerminalSymbol).ToList();
                         algorithm3DArray[t].Add(new List<string>());
                         foundOutProductionForUnitFirst.ForEach(x =>
                         {
@@ -57,8 +57,8 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.CYKAlgorithm.Implementations
 
                             foundOutDistinctList.ForEach(x =>
                             {
-                                var foundOutProductionForUnit = _grammar.ProductionList.Where(y => y.RigthSideOfProduction.Count() == 2 && y.RigthSideOfProduction[0].Description == x.n.FirstOrDefault().ToString()
-                                && y.RigthSideOfProduction[1].Description == x.a.FirstOrDefault().ToString()).Select(z => z.LeftNotTerminalSymbol.NotTerminalSymbol).ToList();
+                                var foundOutProductionForUnit = _grammar.ProductionList.Where(y => y.RightSideOfProduction.Count() == 2 && y.RightSideOfProduction[0].Description == x.n.FirstOrDefault().ToString()
+                                && y.RightSideOfProduction[1].Description == x.a.FirstOrDefault().ToString()).Select(z => z.LeftNotTerminalSymbol.NotTerminalSymbol).ToList();
                                 foundOutProductionForUnit.ForEach(a =>
                                 {
                                     if (!notTerminalWords.Contains(a))

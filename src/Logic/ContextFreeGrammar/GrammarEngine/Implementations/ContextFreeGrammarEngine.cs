@@ -126,7 +126,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Implementations
 					
 					IContextFreeProduction currentProduction = grammar.ProductionList.FirstOrDefault(x => x.ID == selectedProductions[randomStartId]);
 					
-					result.AddNewSymbolList(currentProduction.RigthSideOfProduction);
+					result.AddNewSymbolList(currentProduction.RightSideOfProduction);
 
 					GenerateGrammar(ref result);
 

@@ -49,7 +49,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Implementations
 		{
 			int indexOfSymbol = productionResult.IndexOf(_symbol);
 			productionResult.Remove(_symbol);
-			productionResult.InsertRange(indexOfSymbol,_production.RigthSideOfProduction);
+			productionResult.InsertRange(indexOfSymbol,_production.RightSideOfProduction);
 			RefreshResult();
 		}
 	}

@@ -119,7 +119,7 @@ namespace FormalLanguages.Logic.Wang.EquationComponents.Implementations
 			RelationBetweenElements = _relationType;
 		}
 
-		public void ChangeGroupRelaction(RelationType _relationType)
+		public void ChangeGroupRelation(RelationType _relationType)
 		{
 			RelationBetweenElements = _relationType;
 			this.logicSignIndex.ForEach(x => this.equationArray[x] = (char)_relationType);

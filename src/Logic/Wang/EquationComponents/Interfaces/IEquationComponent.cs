@@ -21,7 +21,7 @@ namespace FormalLanguages.Logic.Wang.EquationComponents.Interfaces
         void SetRelationBetweenGroupElements(IEquationComponent _firstComponent, IEquationComponent _secondComponent,
             Relation.Implementations.RelationType _relationType);
         Relation.Implementations.RelationType RelationBetweenElements { get; set; }
-        void ChangeGroupRelaction(Relation.Implementations.RelationType _relationType);
+        void ChangeGroupRelation(Relation.Implementations.RelationType _relationType);
         bool IsExecutable { get; set; }
         char[] EquationArray { get; }
         string RemoveParenthesis();

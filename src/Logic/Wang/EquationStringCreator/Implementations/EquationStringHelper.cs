@@ -28,7 +28,7 @@ namespace FormalLanguages.Logic.Wang.EquationStringCreator.Implementations
 			return branch;
 		}
 
-		public IBranch CreateBranchBasedOnAttachedBrach(IBranch _attachedBranch)
+		public IBranch CreateBranchBasedOnAttachedBranch(IBranch _attachedBranch)
 		{
 			return CreateStructureBasedOnEquation(_attachedBranch.LeftEquation.Description, _attachedBranch.RightEquation.Description);
         }

@@ -5,6 +5,6 @@ namespace FormalLanguages.Logic.Wang.EquationStringCreator.Interfaces
     public interface IEquationStringHelper
     {
         IBranch CreateStructureBasedOnEquation(string _leftEquation, string _rightEquation);
-        IBranch CreateBranchBasedOnAttachedBrach(IBranch _attachedBranch);
+        IBranch CreateBranchBasedOnAttachedBranch(IBranch _attachedBranch);
     }
 }

@@ -112,7 +112,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             var result = false;
             if (_leftEquation.LeftEquation.Expression.RelationBetweenElements == RelationType.Conjunction && _leftEquation.LeftEquation.Expression.IsExecutable)
             {
-                _leftEquation.LeftEquation.Expression.ChangeGroupRelaction(RelationType.Common);
+                _leftEquation.LeftEquation.Expression.ChangeGroupRelation(RelationType.Common);
                 result = true;
             }
             return result;
@@ -124,7 +124,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             var result = false;
             if (_rightEquation.RightEquation.Expression.RelationBetweenElements == RelationType.Alternative && _rightEquation.RightEquation.Expression.IsExecutable)
             {
-                _rightEquation.RightEquation.Expression.ChangeGroupRelaction(RelationType.Common);
+                _rightEquation.RightEquation.Expression.ChangeGroupRelation(RelationType.Common);
                 result = true;
             }
             return result;
@@ -269,8 +269,8 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             var equation = _branch.LeftEquation.Expression;
             var equationTwo = _branch.RightEquation.Expression;
             var branchBeforeMoves = _branch;
-            var negtationsCount = equation.Groups.Where(x => x.IsNegation == true).Count() + equationTwo.Groups.Where(x => x.IsNegation == true).Count() + equation.Words.Where(x => x.IsNegation == true).Count() + equationTwo.Words.Where(x => x.IsNegation == true).Count();
-            for (int i = 0; i < negtationsCount; i++)
+            var negationsCount = equation.Groups.Where(x => x.IsNegation == true).Count() + equationTwo.Groups.Where(x => x.IsNegation == true).Count() + equation.Words.Where(x => x.IsNegation == true).Count() + equationTwo.Words.Where(x => x.IsNegation == true).Count();
+            for (int i = 0; i < negationsCount; i++)
             {
                 if (equation.RelationBetweenElements == RelationType.Common && equation.Groups.FirstOrDefault(x => x.IsNegation == true) != null)
                 {
@@ -350,10 +350,10 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             if ((leftGroup.RelationBetweenElements == RelationType.Common || leftGroup.RelationBetweenElements == RelationType.None) && leftGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Conjunction) != null)
             {
                 var leftGroupList = leftGroup.EquationArray.ToList();
-                var groupToDevide = leftGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Conjunction && x.IsNegation == false);
-                var sentence = groupToDevide.Description.Insert(0, "(").Insert(groupToDevide.Description.Count() + 1, ")").ToCharArray();
+                var groupToDivide = leftGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Conjunction && x.IsNegation == false);
+                var sentence = groupToDivide.Description.Insert(0, "(").Insert(groupToDivide.Description.Count() + 1, ")").ToCharArray();
                 var newEquation = "";
-                groupToDevide.Description.ToList().ForEach(x =>
+                groupToDivide.Description.ToList().ForEach(x =>
                 {
                     if (x == '&')
                     {
@@ -364,7 +364,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                         newEquation += x;
                     }
                 });
-                var dividedDescription = leftGroup.Description.Replace("(" + groupToDevide.Description + ")", newEquation);
+                var dividedDescription = leftGroup.Description.Replace("(" + groupToDivide.Description + ")", newEquation);
                 newLeftBranch = equationStringHelper.CreateStructureBasedOnEquation(dividedDescription, rightGroup.Description);
                 _branch.Children.Add(newLeftBranch);
                 Calculate(newLeftBranch);
@@ -373,11 +373,11 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             else if ((rightGroup.RelationBetweenElements == RelationType.Common || rightGroup.RelationBetweenElements == RelationType.None) && rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Alternative) != null)
             {
                 var rightGroupList = rightGroup.EquationArray.ToList();
-                var groupToDevide = rightGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Alternative && x.IsNegation == false);
-                var sentence = groupToDevide.Description.Insert(0, "(").Insert(groupToDevide.Description.Count() + 1, ")").ToCharArray();
+                var groupToDivide = rightGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Alternative && x.IsNegation == false);
+                var sentence = groupToDivide.Description.Insert(0, "(").Insert(groupToDivide.Description.Count() + 1, ")").ToCharArray();
                 var dividedIsByAlternative = false;
                 var newEquation = "";
-                groupToDevide.Description.ToList().ForEach(x =>
+                groupToDivide.Description.ToList().ForEach(x =>
                 {
                     if (x == '|')
                     {
@@ -388,7 +388,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                         newEquation += x;
                     }
                 });
-                var dividedDescription = rightGroup.Description.Replace("(" + groupToDevide.Description + ")", newEquation);
+                var dividedDescription = rightGroup.Description.Replace("(" + groupToDivide.Description + ")", newEquation);
                 newLeftBranch = equationStringHelper.CreateStructureBasedOnEquation(leftGroup.Description, dividedDescription);
                 _branch.Children.Add(newLeftBranch);
                 Calculate(newLeftBranch);
@@ -396,8 +396,8 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             }
             else if ((leftGroup.RelationBetweenElements == RelationType.Common || leftGroup.RelationBetweenElements == RelationType.None) && leftGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Alternative) != null)
             {
-                var groupToDevide = leftGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Alternative && x.IsNegation == false);
-                groupToDevide.Words.Cast<IEquationComponent>().Concat(groupToDevide.Groups).ToList().ForEach(Y =>
+                var groupToDivide = leftGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Alternative && x.IsNegation == false);
+                groupToDivide.Words.Cast<IEquationComponent>().Concat(groupToDivide.Groups).ToList().ForEach(Y =>
                                                         {
                                                             string newEquation = "";
                                                             string element = Y is IGroup ? "(" + Y.Description + ")" : Y.Description;
@@ -416,7 +416,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
 
                                                             leftGroup.Groups.ForEach(x =>
                                                                                 {
-                                                                                    if (x.Description != groupToDevide.Description)
+                                                                                    if (x.Description != groupToDivide.Description)
                                                                                     {
                                                                                         if (x.IsNegation)
                                                                                         {
@@ -445,8 +445,8 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             }
             else if ((rightGroup.RelationBetweenElements == RelationType.Common || rightGroup.RelationBetweenElements == RelationType.None) && rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Conjunction) != null)
             {
-                var groupToDevide = rightGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Conjunction && x.IsNegation == false);
-                groupToDevide.Words.Cast<IEquationComponent>().Concat(groupToDevide.Groups).ToList().ForEach(Y =>
+                var groupToDivide = rightGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Conjunction && x.IsNegation == false);
+                groupToDivide.Words.Cast<IEquationComponent>().Concat(groupToDivide.Groups).ToList().ForEach(Y =>
                                                         {
                                                             string newEquation = "";
                                                             string element = Y is IGroup ? "(" + Y.Description + ")" : Y.Description;
@@ -465,7 +465,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                                             });
                                                             rightGroup.Groups.ForEach(x =>
                                                             {
-                                                                if (x.Description != groupToDevide.Description)
+                                                                if (x.Description != groupToDivide.Description)
                                                                 {
                                                                     if (x.IsNegation)
                                                                     {
@@ -493,8 +493,8 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             }
             else if ((leftGroup.RelationBetweenElements == RelationType.Common || leftGroup.RelationBetweenElements == RelationType.None) && leftGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Alternative) != null)
             {
-                var groupToDevide = leftGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Alternative && x.IsNegation == false);
-                groupToDevide.Words.ForEach(Y =>
+                var groupToDivide = leftGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Alternative && x.IsNegation == false);
+                groupToDivide.Words.ForEach(Y =>
                                                         {
                                                             string newEquation = "";
 
@@ -511,7 +511,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                                             });
                                                             leftGroup.Groups.ForEach(x =>
                                                             {
-                                                                if (x.Description != groupToDevide.Description)
+                                                                if (x.Description != groupToDivide.Description)
                                                                 {
                                                                     if (x.IsNegation)
                                                                     {
@@ -540,8 +540,8 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             }
             else if ((rightGroup.RelationBetweenElements == RelationType.Common || rightGroup.RelationBetweenElements == RelationType.None) && rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Conjunction) != null)
             {
-                var groupToDevide = rightGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Conjunction && x.IsNegation == false);
-                groupToDevide.Words.ForEach(Y =>
+                var groupToDivide = rightGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Conjunction && x.IsNegation == false);
+                groupToDivide.Words.ForEach(Y =>
                                                         {
                                                             string newEquation = "";
                                                             rightGroup.Words.ForEach(x =>
@@ -558,7 +558,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
                                                             });
                                                             rightGroup.Groups.ForEach(x =>
                                                             {
-                                                                if (x.Description != groupToDevide.Description)
+                                                                if (x.Description != groupToDivide.Description)
                                                                 {
                                                                     if (x.IsNegation)
                                                                     {
@@ -588,7 +588,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             }
             else if (rightGroup.RelationBetweenElements == RelationType.Conjunction && rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false) != null && rightGroup.Words.Count() == 0)
             {
-                var groupToDevide = rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false);
+                var groupToDivide = rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false);
                 rightGroup.Groups.ForEach(x =>
                 {
                     var newEquation = x.IsNegation ? "~(" + x.Description + ")" : x.Description;

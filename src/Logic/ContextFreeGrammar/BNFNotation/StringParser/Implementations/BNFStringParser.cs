@@ -81,10 +81,10 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.BNFNotation.StringParser.Impl
                 }
 
                 //Delete left side of the production from word. along with white signs 
-                var rigthSide = new string(newLine.Replace(leftSideOfTheSentence, "").ToArray()).ExceptBlanks();
+                var rightSide = new string(newLine.Replace(leftSideOfTheSentence, "").ToArray()).ExceptBlanks();
 
                 //A list, which is divided by "|" character to preform more produciton rules, based on the divider "|"
-                rigthSide.Split('|').ToList().ForEach(z =>
+                rightSide.Split('|').ToList().ForEach(z =>
                 {
                     //Help loop-index variable to determine where the loop finishes in a string
                     int loopIndex = 0;

@@ -15,7 +15,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.
         private IContextFreeNotTerminalSymbol leftNotTerminalSymbol;
         private string rightSideOfProductionDescription;
 
-        private List<ISymbol> rigthProductionSide = new List<ISymbol>();
+        private List<ISymbol> rightProductionSide = new List<ISymbol>();
 
         private int id = 0;
         private bool isLastProduction = false;
@@ -27,7 +27,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.
         }
         public IContextFreeNotTerminalSymbol LeftNotTerminalSymbol { get => leftNotTerminalSymbol; set => leftNotTerminalSymbol = value; }
 
-        public List<ISymbol> RigthSideOfProduction { get => rigthProductionSide; set => rigthProductionSide = value; }
+        public List<ISymbol> RightSideOfProduction { get => rightProductionSide; set => rightProductionSide = value; }
 
         public string Description
 		{
@@ -85,7 +85,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.
         public void SetProduction(string _leftSideOfGrammar, List<ISymbol> _rightSideOfGrammar, string _startWord)
         {
             SetLeftSideOfGrammar(_leftSideOfGrammar, _startWord);
-            rigthProductionSide.AddRange(_rightSideOfGrammar);
+            rightProductionSide.AddRange(_rightSideOfGrammar);
             RightSideOfProductionDescription = string.Concat(_rightSideOfGrammar.Select(x => x.Description));
         }
         private void SetLeftSideOfGrammar(string _leftSideOfGrammar, string _startWord)
@@ -106,7 +106,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.
             {
                 ISymbol rightSymbol = contextFreeGrammarFactory.CreateNewSymbol();
                 rightSymbol.SetSymbol(x);
-                rigthProductionSide.Add(rightSymbol);
+                rightProductionSide.Add(rightSymbol);
             });
         }
 

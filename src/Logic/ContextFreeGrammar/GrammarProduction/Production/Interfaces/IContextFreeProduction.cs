@@ -12,7 +12,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.
     {
         IContextFreeNotTerminalSymbol LeftNotTerminalSymbol { get; set; }
         string Description { get; }
-        List<ISymbol> RigthSideOfProduction { get; set; }
+        List<ISymbol> RightSideOfProduction { get; set; }
         int ID { get; set; }
         bool IsLastProduction { get; set; }
         bool IsStartProduction { get; set; }

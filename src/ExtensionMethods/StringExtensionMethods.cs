@@ -4,7 +4,7 @@ using System.Text;
 
 namespace FormalLanguages.ExtensionMethods
 {
-    public static class StringExtenstionMethods
+    public static class StringExtensionMethods
     {
         /// <summary>
         /// Removes all the provided characters from a string

@@ -2,7 +2,7 @@ using System;
 
 namespace FormalLanguages.ExtensionMethods
 {
-    public static class ArrayExtenstionMethods
+    public static class ArrayExtensionMethods
     {
         /// <summary>
         /// Removes an element from an array and returns the new array
