@@ -82,13 +82,13 @@ namespace FormalLanguages.ExtensionMethods
         /// <summary>
         /// Gets a substring from a given string
         /// </summary>
-        /// <param name="c">The string to be checked</param>
-        /// <param name="a">The anchor where the cutting off the substring starts</param>
-        /// <param name="b">The anchor where the cutting off the substring near the end</param>
+        /// <param name="text">The string to be checked</param>
+        /// <param name="startAnchor">The anchor where the cutting off the substring starts</param>
+        /// <param name="endAnchor">The anchor where the cutting off the substring near the end</param>
         /// <returns>Created substring</returns>
-        public static string GetSubstringByString(this string c, string a, string b)
+        public static string GetSubstringByString(this string text, string startAnchor, string endAnchor)
         {
-            return c.Substring(c.IndexOf(a) + a.Length, c.IndexOf(b) - c.IndexOf(a) - a.Length);
+            return text.Substring(text.IndexOf(startAnchor) + startAnchor.Length, text.IndexOf(endAnchor) - text.IndexOf(startAnchor) - startAnchor.Length);
         }
     }
 }

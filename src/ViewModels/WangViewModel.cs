@@ -14,7 +14,7 @@ namespace FormalLanguages.ViewModels
     {
         private readonly IWangEngine wangEngine;
 
-        private ITab fm;
+        private ITab parrent;
         private string leftSideImplication = "(~p|q)&(~t|s)";
         private string rightSideImplication = "~(p&t)|(q&s)";
         private IObservableCollection<TreeViewItem> wangResult = new BindableCollection<TreeViewItem>();
@@ -56,8 +56,8 @@ namespace FormalLanguages.ViewModels
         public IObservableCollection<TreeViewItem> WangResult => wangResult;
         public ITab Parrent
         {
-            get => fm;
-            set => fm = value;
+            get => parrent;
+            set => parrent = value;
         }
 
         public bool IsHome

@@ -107,24 +107,24 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
         }
 
         /// <exclude />
-        private bool RemoveLeftConjunctions(IBranch _leftEquation)
+        private bool RemoveLeftConjunctions(IBranch _branch)
         {
             var result = false;
-            if (_leftEquation.LeftEquation.Expression.RelationBetweenElements == RelationType.Conjunction && _leftEquation.LeftEquation.Expression.IsExecutable)
+            if (_branch.LeftEquation.Expression.RelationBetweenElements == RelationType.Conjunction && _branch.LeftEquation.Expression.IsExecutable)
             {
-                _leftEquation.LeftEquation.Expression.ChangeGroupRelation(RelationType.Common);
+                _branch.LeftEquation.Expression.ChangeGroupRelation(RelationType.Common);
                 result = true;
             }
             return result;
         }
 
         /// <exclude />
-        private bool RemoveRightAlternative(IBranch _rightEquation)
+        private bool RemoveRightAlternative(IBranch _branch)
         {
             var result = false;
-            if (_rightEquation.RightEquation.Expression.RelationBetweenElements == RelationType.Alternative && _rightEquation.RightEquation.Expression.IsExecutable)
+            if (_branch.RightEquation.Expression.RelationBetweenElements == RelationType.Alternative && _branch.RightEquation.Expression.IsExecutable)
             {
-                _rightEquation.RightEquation.Expression.ChangeGroupRelation(RelationType.Common);
+                _branch.RightEquation.Expression.ChangeGroupRelation(RelationType.Common);
                 result = true;
             }
             return result;
@@ -266,39 +266,39 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
         /// <exclude />
         private bool RemoveNegations(ref IBranch _branch)
         {
-            var equation = _branch.LeftEquation.Expression;
-            var equationTwo = _branch.RightEquation.Expression;
+            var leftExpression = _branch.LeftEquation.Expression;
+            var rightExpression = _branch.RightEquation.Expression;
             var branchBeforeMoves = _branch;
-            var negationsCount = equation.Groups.Where(x => x.IsNegation == true).Count() + equationTwo.Groups.Where(x => x.IsNegation == true).Count() + equation.Words.Where(x => x.IsNegation == true).Count() + equationTwo.Words.Where(x => x.IsNegation == true).Count();
+            var negationsCount = leftExpression.Groups.Where(x => x.IsNegation == true).Count() + rightExpression.Groups.Where(x => x.IsNegation == true).Count() + leftExpression.Words.Where(x => x.IsNegation == true).Count() + rightExpression.Words.Where(x => x.IsNegation == true).Count();
             for (int i = 0; i < negationsCount; i++)
             {
-                if (equation.RelationBetweenElements == RelationType.Common && equation.Groups.FirstOrDefault(x => x.IsNegation == true) != null)
+                if (leftExpression.RelationBetweenElements == RelationType.Common && leftExpression.Groups.FirstOrDefault(x => x.IsNegation == true) != null)
                 {
-                    var firstNegationGroup = equation.Groups.FirstOrDefault(x => x.IsNegation == true);
-                    _branch = FindAndMoveSentences(ref equation, firstNegationGroup.Description, ref equationTwo, RelationType.Common, "Group", "Left");
-                    equation = _branch.LeftEquation.Expression;
-                    equationTwo = _branch.RightEquation.Expression;
+                    var firstNegationGroup = leftExpression.Groups.FirstOrDefault(x => x.IsNegation == true);
+                    _branch = FindAndMoveSentences(ref leftExpression, firstNegationGroup.Description, ref rightExpression, RelationType.Common, "Group", "Left");
+                    leftExpression = _branch.LeftEquation.Expression;
+                    rightExpression = _branch.RightEquation.Expression;
                 }
-                else if (equation.RelationBetweenElements == RelationType.Common && equation.Words.FirstOrDefault(x => x.IsNegation == true) != null)
+                else if (leftExpression.RelationBetweenElements == RelationType.Common && leftExpression.Words.FirstOrDefault(x => x.IsNegation == true) != null)
                 {
-                    var firstNegationSentence = equation.Words.FirstOrDefault(x => x.IsNegation == true);
-                    _branch = FindAndMoveSentences(ref equation, firstNegationSentence.Description, ref equationTwo, RelationType.Common, "Word", "Left");
-                    equation = _branch.LeftEquation.Expression;
-                    equationTwo = _branch.RightEquation.Expression;
+                    var firstNegationSentence = leftExpression.Words.FirstOrDefault(x => x.IsNegation == true);
+                    _branch = FindAndMoveSentences(ref leftExpression, firstNegationSentence.Description, ref rightExpression, RelationType.Common, "Word", "Left");
+                    leftExpression = _branch.LeftEquation.Expression;
+                    rightExpression = _branch.RightEquation.Expression;
                 }
-                else if (equationTwo.RelationBetweenElements == RelationType.Common && equationTwo.Groups.FirstOrDefault(x => x.IsNegation == true) != null)
+                else if (rightExpression.RelationBetweenElements == RelationType.Common && rightExpression.Groups.FirstOrDefault(x => x.IsNegation == true) != null)
                 {
-                    var firstNegationGroup = equationTwo.Groups.FirstOrDefault(x => x.IsNegation == true);
-                    _branch = FindAndMoveSentences(ref equationTwo, firstNegationGroup.Description, ref equation, RelationType.Common, "Group", "Right");
-                    equation = _branch.LeftEquation.Expression;
-                    equationTwo = _branch.RightEquation.Expression;
+                    var firstNegationGroup = rightExpression.Groups.FirstOrDefault(x => x.IsNegation == true);
+                    _branch = FindAndMoveSentences(ref rightExpression, firstNegationGroup.Description, ref leftExpression, RelationType.Common, "Group", "Right");
+                    leftExpression = _branch.LeftEquation.Expression;
+                    rightExpression = _branch.RightEquation.Expression;
                 }
-                else if (equationTwo.RelationBetweenElements == RelationType.Common && equationTwo.Words.FirstOrDefault(x => x.IsNegation == true) != null)
+                else if (rightExpression.RelationBetweenElements == RelationType.Common && rightExpression.Words.FirstOrDefault(x => x.IsNegation == true) != null)
                 {
-                    var firstNegationSentence = equationTwo.Words.FirstOrDefault(x => x.IsNegation == true);
-                    _branch = FindAndMoveSentences(ref equationTwo, firstNegationSentence.Description, ref equation, RelationType.Common, "Word", "Right");
-                    equation = _branch.LeftEquation.Expression;
-                    equationTwo = _branch.RightEquation.Expression;
+                    var firstNegationSentence = rightExpression.Words.FirstOrDefault(x => x.IsNegation == true);
+                    _branch = FindAndMoveSentences(ref rightExpression, firstNegationSentence.Description, ref leftExpression, RelationType.Common, "Word", "Right");
+                    leftExpression = _branch.LeftEquation.Expression;
+                    rightExpression = _branch.RightEquation.Expression;
                 }
             }
             return _branch != branchBeforeMoves;

@@ -19,7 +19,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.
 
         private int id = 0;
         private bool isLastProduction = false;
-        private bool isFirstProduction = false;
+        private bool isStartProduction = false;
 
         public ContextFreeProduction(IContextFreeGrammarFactory _contextFreeGrammarFactory)
         {
@@ -69,11 +69,11 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarProduction.Production.
 		{
 			get
 			{
-				return isFirstProduction;
+				return isStartProduction;
 			}
 			set
 			{
-				isFirstProduction = value;
+				isStartProduction = value;
 			}
 		}
 
