@@ -314,7 +314,7 @@ namespace FormalLanguages.ViewModels
                     if (Convert.ToInt32(NumberOfWords) > 0 && Convert.ToInt32(NumberOfWords) < 200)
                     {
                         var wordsToShow = bnfStringParser.CalculateGrammar(Convert.ToInt32(NumberOfWords)).Select(x => x.Results).ToList();
-                        wordsToShow.ForEach(x => sampleWordsBNF += x.ToString() + Environment.NewLine);
+                        wordsToShow.ForEach(x => sampleWordsBNF += x + Environment.NewLine);
                         NotifyOfPropertyChange(() => SampleWordsBNF);
                     }
                     else
@@ -370,7 +370,7 @@ namespace FormalLanguages.ViewModels
                     if (n > 0 && n < 200)
                     {
                         var results = contextFreeGrammarEngine.CalculateGrammar(n).Select(x => x.Results).ToList();
-                        results.ForEach(x => sampleFormalWords += x.ToString() + Environment.NewLine);
+                        results.ForEach(x => sampleFormalWords += x + Environment.NewLine);
                         NotifyOfPropertyChange(() => SampleFormalWords);
                     }
                     else

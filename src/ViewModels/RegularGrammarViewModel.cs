@@ -225,7 +225,7 @@ namespace FormalLanguages.ViewModels
                     {
 
                         var results = regularGrammarEngine.CalculateGrammar(n);
-                        results.ForEach(x => sampleWords += x.ToString() + Environment.NewLine);
+                        results.ForEach(x => sampleWords += x + Environment.NewLine);
                         NotifyOfPropertyChange(() => SampleWords);
                     }
                 }

@@ -349,9 +349,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             IBranch newRightBranch;
             if ((leftGroup.RelationBetweenElements == RelationType.Common || leftGroup.RelationBetweenElements == RelationType.None) && leftGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Conjunction) != null)
             {
-                var leftGroupList = leftGroup.EquationArray.ToList();
                 var groupToDivide = leftGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Conjunction && x.IsNegation == false);
-                var sentence = groupToDivide.Description.Insert(0, "(").Insert(groupToDivide.Description.Count() + 1, ")").ToCharArray();
                 var newEquation = "";
                 groupToDivide.Description.ToList().ForEach(x =>
                 {
@@ -372,10 +370,7 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             }
             else if ((rightGroup.RelationBetweenElements == RelationType.Common || rightGroup.RelationBetweenElements == RelationType.None) && rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false && x.RelationBetweenElements == RelationType.Alternative) != null)
             {
-                var rightGroupList = rightGroup.EquationArray.ToList();
                 var groupToDivide = rightGroup.Groups.FirstOrDefault(x => x.RelationBetweenElements == RelationType.Alternative && x.IsNegation == false);
-                var sentence = groupToDivide.Description.Insert(0, "(").Insert(groupToDivide.Description.Count() + 1, ")").ToCharArray();
-                var dividedIsByAlternative = false;
                 var newEquation = "";
                 groupToDivide.Description.ToList().ForEach(x =>
                 {
@@ -588,7 +583,6 @@ namespace FormalLanguages.Logic.Wang.WangEngine.Implementations
             }
             else if (rightGroup.RelationBetweenElements == RelationType.Conjunction && rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false) != null && rightGroup.Words.Count() == 0)
             {
-                var groupToDivide = rightGroup.Groups.FirstOrDefault(x => x.IsNegation == false);
                 rightGroup.Groups.ForEach(x =>
                 {
                     var newEquation = x.IsNegation ? "~(" + x.Description + ")" : x.Description;

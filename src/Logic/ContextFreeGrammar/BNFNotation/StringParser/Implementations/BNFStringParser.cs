@@ -59,9 +59,6 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.BNFNotation.StringParser.Impl
             //Lines are already prepared by PrepareLinesFromString() method
             _linesToEdit.ToList().ForEach(x =>
             {
-                //Create new string object from line which is from the loop
-                var newLine = x.ToString();
-
                 //Find out, where the first "=" sign occurs in a word
                 var equalIndex = x.IndexOf(x.FirstOrDefault(y => y == '='));
 
@@ -81,7 +78,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.BNFNotation.StringParser.Impl
                 }
 
                 //Delete left side of the production from word. along with white signs 
-                var rightSide = new string(newLine.Replace(leftSideOfTheSentence, "").ToArray()).ExceptBlanks();
+                var rightSide = x.Replace(leftSideOfTheSentence, "").ExceptBlanks();
 
                 //A list, which is divided by "|" character to preform more produciton rules, based on the divider "|"
                 rightSide.Split('|').ToList().ForEach(z =>

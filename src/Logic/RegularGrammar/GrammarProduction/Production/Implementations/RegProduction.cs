@@ -127,15 +127,14 @@ namespace FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Impl
                     }
                     else if (_rightSideOfGrammar.Length > 1)
                     {
-                        char[] wordToMethod = _rightSideOfGrammar.ToCharArray();
-                        string reversedNotTerminalSymbol = wordToMethod[0].ToString();
-                        string reversedTerminalSymbol = new string(wordToMethod).Remove(0, 1).ToString();
-                        if (reversedNotTerminalSymbol.IsUpper() && reversedTerminalSymbol.IsLower())
+                        string notTerminalPart = _rightSideOfGrammar[0].ToString();
+                        string terminalPart = _rightSideOfGrammar.Remove(0, 1);
+                        if (notTerminalPart.IsUpper() && terminalPart.IsLower())
                         {
                             rightSideOfGrammar = regularGrammarFactory.CreateNotTerminalSymbol();
-                            rightSideOfGrammar.SetNotTerminalSymbol(reversedNotTerminalSymbol);
+                            rightSideOfGrammar.SetNotTerminalSymbol(notTerminalPart);
                             terminalSymbol = regularGrammarFactory.CreateTerminalSymbol();
-                            terminalSymbol.SetTerminalSymbol(reversedTerminalSymbol);
+                            terminalSymbol.SetTerminalSymbol(terminalPart);
                         }
                         else if (_rightSideOfGrammar.IsLower())
                         {
@@ -173,15 +172,14 @@ namespace FormalLanguages.Logic.RegularGrammar.GrammarProduction.Production.Impl
                     }
                     else if (_rightSideOfGrammar.Length > 1)
                     {
-                        char[] wordToMethod = _rightSideOfGrammar.ToCharArray();
-                        string reversedNotTerminalSymbol = wordToMethod.Last().ToString();
-                        string reversedTerminalSymbol = new string(wordToMethod).Remove(wordToMethod.Count() - 1, 1).ToString();
-                        if (reversedNotTerminalSymbol.IsUpper() && reversedTerminalSymbol.IsLower())
+                        string notTerminalPart = _rightSideOfGrammar.Last().ToString();
+                        string terminalPart = _rightSideOfGrammar.Remove(_rightSideOfGrammar.Length - 1, 1);
+                        if (notTerminalPart.IsUpper() && terminalPart.IsLower())
                         {
                             rightSideOfGrammar = regularGrammarFactory.CreateNotTerminalSymbol();
-                            rightSideOfGrammar.SetNotTerminalSymbol(reversedNotTerminalSymbol);
+                            rightSideOfGrammar.SetNotTerminalSymbol(notTerminalPart);
                             terminalSymbol = regularGrammarFactory.CreateTerminalSymbol();
-                            terminalSymbol.SetTerminalSymbol(reversedTerminalSymbol);
+                            terminalSymbol.SetTerminalSymbol(terminalPart);
                         }
                         else if (_rightSideOfGrammar.IsLower())
                         {
