@@ -60,6 +60,17 @@ namespace FormalLanguages.Tests
         }
 
         [Fact]
+        public void WordsWithLongDerivationsAreDerivedAnew()
+        {
+            engine.CreateGrammarProductions(Productions("S>AB", "S>AC", "C>SB", "A>a", "B>b", "B>BB"), "S");
+
+            for (int i = 0; i < 20; i++)
+            {
+                Assert.Equal(6, engine.CalculateGrammar(6).Count);
+            }
+        }
+
+        [Fact]
         public void EngineWithoutGrammarThrows()
         {
             Assert.Equal("Wprowadź gramatyke!", Assert.Throws<Exception>(() => engine.CalculateGrammar(1)).Message);

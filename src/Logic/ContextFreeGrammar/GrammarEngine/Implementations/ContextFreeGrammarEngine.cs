@@ -25,6 +25,9 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Implementations
 		Random random = new Random();
 		//A derivation longer than this is taken as one that never ends
 		private const int maxDerivationSteps = 1000;
+		//A word whose derivation passes that bound is derived anew at most this many times in one call
+		private const int maxDerivationRetries = 10;
+		private const string tooLongDerivationError = "Wyprowadzenie słowa jest zbyt długie lub się nie kończy";
 		public ContextFreeGrammarEngine(IContextFreeGrammarFactory _contextFreeGrammarFactory, ICYKAlgorithmEngine _cykAlgorithmEngine)
 		{
 			contextFreeGrammarFactory = _contextFreeGrammarFactory;
@@ -94,7 +97,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Implementations
 			{
 				if (_derivationStep == maxDerivationSteps)
 				{
-					throw new Exception("Wyprowadzenie słowa jest zbyt długie lub się nie kończy");
+					throw new Exception(tooLongDerivationError);
 				}
 				ISymbol notTerminalSymbol = _result.GetFirstNotTerminalSymbol();
 
@@ -118,6 +121,7 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Implementations
 
 			if (grammar != null)
 			{
+				int derivationRetries = 0;
 				for (int i = 0; i < _loopCount; i++)
 				{
 					var result = contextFreeGrammarFactory.CreateNewResult();
@@ -128,7 +132,16 @@ namespace FormalLanguages.Logic.ContextFreeGrammar.GrammarEngine.Implementations
 					
 					result.AddNewSymbolList(currentProduction.RightSideOfProduction);
 
-					GenerateGrammar(ref result);
+					try
+					{
+						GenerateGrammar(ref result);
+					}
+					catch (Exception ex) when (ex.Message == tooLongDerivationError && derivationRetries < maxDerivationRetries)
+					{
+						derivationRetries++;
+						i--;
+						continue;
+					}
 
 					results.Add(result);
 				}
